@@ -1,0 +1,22 @@
+namespace Renbedor.Properties {
+	/// <summary>
+	/// Strongly-typed resource class for Properties/Resources.resx
+	/// </summary>
+	internal class Resources {
+		private static global::System.Resources.ResourceManager resourceMan;
+
+		internal static global::System.Resources.ResourceManager ResourceManager {
+			get {
+				if (resourceMan == null)
+					resourceMan = new global::System.Resources.ResourceManager("Renbedor.Properties.Resources", typeof(Resources).Assembly);
+				return resourceMan;
+			}
+		}
+
+		internal static global::System.Drawing.Bitmap ZalvivikLogo {
+			get {
+				return (global::System.Drawing.Bitmap) ResourceManager.GetObject("ZalvivikLogo");
+			}
+		}
+	}
+}
