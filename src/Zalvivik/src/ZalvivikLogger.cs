@@ -14,7 +14,7 @@ namespace Renbedor
     /// </summary>
     public class ZalvivikLogger
     {
-        public const string LOG_DIR = ".\\Logs";
+        public static readonly string LOG_DIR = Path.Combine(".", "Logs");
 
         public static StreamWriter logStream = null;
 

@@ -14,8 +14,8 @@ public partial class ConfigForm : Form
 {
 	public const string FOR_ASSISTANCE = "";
 	public const string ZalvivikClient_FOLDER = "ZalvivikClient";
-	public const string ZalvivikUpdate_EXE = @".\CnprtUpdate.exe";
-	public const string ZalvivikSC_EXE = @".\CnprtSC.exe";
+	public static readonly string ZalvivikUpdate_EXE = Path.Combine(".", "CnprtUpdate.exe");
+	public static readonly string ZalvivikSC_EXE = Path.Combine(".", "CnprtSC.exe");
 
 	public string localMachineName = Environment.MachineName.ToUpper();
 	public static string UpdateZalvivikBaseAddress;
@@ -633,7 +633,7 @@ public partial class ConfigForm : Form
 				ZalvivikConfig.Load();
 				SetDBConfigurationFields(ZalvivikConfig.connectionString);
 
-				if (! clientGUIDThen.Equals(tbClientGUID.Text)) {
+				if (! clientGUIDThen.Equals(ZalvivikConfig.clientGUID)) {
 					// Assume user wants new installation
 					AlertOK("Client GUIDS do not match, Re-Starting");
 					cbAdvancedInstall.Checked = true;
@@ -738,7 +738,7 @@ public partial class ConfigForm : Form
 
 	private void buLog_Click (object sender, EventArgs e)
 	{
-		string filepath = Path.Combine(".\\Logs", Assembly.GetExecutingAssembly().GetName().Name + ".log");
+		string filepath = Path.Combine(ZalvivikLogger.LOG_DIR, Assembly.GetExecutingAssembly().GetName().Name + ".log");
 		Process process = new Process();
 		process.StartInfo = new ProcessStartInfo("NOTEPAD.EXE", filepath);
 		process.StartInfo.WorkingDirectory = Directory.GetCurrentDirectory();
