@@ -45,6 +45,8 @@ namespace ZalvivikConnector.Tests
                 Assert.Equal("tpComplete", wizard.Page);
                 Assert.Equal("Setup Complete", wizard.Text("laCompleteTitle"));
                 Assert.Equal(0, wizard.MessageBoxes);
+                wizard.Next();
+                Assert.True(wizard.Form.IsDisposed);
             }
             return programFiles;
         }

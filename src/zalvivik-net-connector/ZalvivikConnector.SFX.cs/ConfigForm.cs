@@ -623,6 +623,7 @@ public partial class ConfigForm : Form
 
 		if (tcSetup.SelectedTab == tpComplete) {
 			Close();
+			return;
 		}
 
 		if (tcSetup.SelectedTab == tpFolder) {
