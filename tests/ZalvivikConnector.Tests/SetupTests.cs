@@ -246,12 +246,12 @@ namespace ZalvivikConnector.Tests
             {
                 wizard.Type("tbClientGUID", "b81e0d").Next().Check("cbLicenseIAgree").Next();
                 Assert.Equal("tpDatabase", wizard.Page);
-                wizard.Next("buDbScan");
+                wizard.Click("buDbScan");
                 Assert.Equal(1, wizard.MessageBoxes);
                 Assert.True(wizard.Get<System.Windows.Forms.RadioButton>("rbCustom").Checked);
 
                 Environment.SetEnvironmentVariable("PMS_CONNECTIONSTRING", "Data Source=(local)\\PMS;Initial Catalog=practice;User Id=pmsuser;Password=pw;");
-                wizard.Next("buDbScan");
+                wizard.Click("buDbScan");
                 Assert.Equal(1, wizard.MessageBoxes);
                 Assert.True(wizard.Get<System.Windows.Forms.RadioButton>("rbMSSql").Checked);
                 Assert.Equal(new[] { "(local)\\PMS", "practice", "pmsuser" },

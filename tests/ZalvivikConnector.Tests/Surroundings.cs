@@ -164,12 +164,14 @@ namespace ZalvivikConnector.Tests
             return this;
         }
 
-        public Wizard Next(string name = "buNext")
+        public Wizard Click(string name)
         {
             Get<Button>(name).PerformClick();
             Application.DoEvents();
             return this;
         }
+
+        public Wizard Next() => Click("buNext");
 
         public void Dispose()
         {

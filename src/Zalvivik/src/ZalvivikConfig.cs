@@ -16,9 +16,9 @@ namespace Renbedor
     {
         public const string PROGRA_FOLDER_NAME = "Renbedor";
 
-        public const string CONFIG_FILE = "zalvivik.config";
+        private const string CONFIG_FILE = "zalvivik.config";
 
-        public const string PASSWORD_MARKER = "B64:";
+        private const string PASSWORD_MARKER = "B64:";
 
         public static string sjFileBaseAddress = "http://localhost:3000/api-sjfile/sjfile/";
 
