@@ -47,7 +47,7 @@ namespace ZalvivikConnector.Tests
             }
             string path = Environment.GetEnvironmentVariable("PATH");
             if (!path.StartsWith(Path.Combine(Stubs, "bin")))
-                Environment.SetEnvironmentVariable("PATH", Path.Combine(Stubs, "bin") + ":" + path);
+                Environment.SetEnvironmentVariable("PATH", Path.Combine(Stubs, "bin") + Path.PathSeparator + path);
         }
 
         /// <summary>
@@ -112,6 +112,7 @@ namespace ZalvivikConnector.Tests
         public void Dispose()
         {
             if (!server.HasExited) server.Kill();
+            Directory.Delete(Path.GetDirectoryName(ServerDir), true);
         }
     }
 
