@@ -27,7 +27,7 @@ namespace ZalvivikConnector.Tests
         /// <summary>
         /// Welcome, License, Database: an install of a SQL Server database with a user, up to the Complete page
         /// </summary>
-        private string Install(Action<Wizard> database = null)
+        private string Install()
         {
             string programFiles = surroundings.NewRun();
             using (var wizard = new Wizard())
@@ -39,9 +39,8 @@ namespace ZalvivikConnector.Tests
                 Assert.Equal("3F2A9C41", wizard.Text("tbClientGuid8"));
                 wizard.Check("cbLicenseIAgree").Next();
                 Assert.Equal("tpDatabase", wizard.Page);
-                (database ?? (w => w.Check("rbMSSql").Type("tbServer", "localhost").Type("tbDatabase", "pms")
-                    .Type("tbUsername", "sa").Type("tbPassword", "s3cret")))(wizard);
-                wizard.Next();
+                wizard.Check("rbMSSql").Type("tbServer", "localhost").Type("tbDatabase", "pms")
+                    .Type("tbUsername", "sa").Type("tbPassword", "s3cret").Next();
                 Assert.Equal("tpComplete", wizard.Page);
                 Assert.Equal("Setup Complete", wizard.Text("laCompleteTitle"));
                 Assert.Equal(0, wizard.MessageBoxes);
