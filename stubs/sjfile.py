@@ -23,11 +23,11 @@ def load_clients():
 
 
 def find_client(key):
-    """The client whose GUID is key, or starts with key (6 or more hex digits), if only one matches."""
+    """(GUID, name) of the client whose GUID is key, or starts with key (6 or more hex digits), if only one matches."""
     key = key.upper()
     if not re.fullmatch(r'[0-9A-F][0-9A-F-]{5,}', key):
         return None
-    found = [g for g in load_clients() if g.startswith(key)]
+    found = [client for client in load_clients().items() if client[0].startswith(key)]
     return found[0] if len(found) == 1 else None
 
 
@@ -52,15 +52,16 @@ class Handler(http.server.BaseHTTPRequestHandler):
         if not url.path.startswith(API):
             return self.reply(404, 'not found')
         parts = url.path[len(API):].split('/')
-        guid = find_client(parts[0])
-        if guid is None:
+        client = find_client(parts[0])
+        if client is None:
             return self.reply(404, 'unknown client')
+        guid = client[0]
         if parts[1:] == ['validate'] and self.command == 'GET':
             machine = urllib.parse.parse_qs(url.query).get('install')
             if machine:
                 with open('installs.log', 'a') as f:
                     f.write('%s %s\n' % (guid, machine[0]))
-            return self.reply(200, '%s,%s' % (guid, load_clients()[guid]))
+            return self.reply(200, '%s,%s' % client)
         if parts[1:] == ['updateurl'] and self.command == 'GET':
             return self.reply(200, 'http://%s/update/' % self.headers.get('Host'))
         if len(parts) == 3 and parts[1] == 'log' and self.command == 'PUT':
