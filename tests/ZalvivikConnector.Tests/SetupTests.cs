@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Text;
 using Renbedor;
 using Xunit;
 
@@ -60,6 +61,9 @@ namespace ZalvivikConnector.Tests
             Assert.Contains("Data Source=localhost;Initial Catalog=pms;User Id=sa;Password=", config);
             Assert.DoesNotContain("s3cret", config);
             Assert.Equal("installed", ServiceState(programFiles));
+            var mode = new StringBuilder();
+            ExecHelper.ExecCmd(new ExecHelper.ExecOpts { FileName = "stat", Arguments = "-c %A " + folder, TimeoutMins = 1, OutputStringBuilder = mode });
+            Assert.Equal("r-x", mode.ToString().Substring(7, 3)); // other users may run the service's programs, not replace them
             Assert.Contains("SETUP GUID", File.ReadAllText(Path.Combine(folder, "Logs", "ZalvivikConnector.SFX.log")));
             Assert.Contains(Surroundings.HarbourviewGUID, surroundings.ServerLog("installs.log"));
         }

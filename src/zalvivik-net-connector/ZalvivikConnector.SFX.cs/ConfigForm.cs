@@ -92,7 +92,7 @@ public partial class ConfigForm : Form
 		Directory.SetCurrentDirectory(tbFolder.Text);
 
 		ExecHelper.ExecCmd("ICACLS", @". /grant NetworkService:""(OI)(CI)F"" /T /C", true);
-		ExecHelper.ExecCmd("ICACLS", @". /grant Users:""(OI)(CI)F"" /T /C", true);
+		ExecHelper.ExecCmd("ICACLS", @". /grant Users:""(OI)(CI)RX"" /T /C", true);
 		ExecHelper.ExecCmd("ICACLS", @". /grant SYSTEM:""(OI)(CI)F"" /T /C", true);
 	}
 
