@@ -68,7 +68,7 @@ public partial class ConfigForm : Form
 			buBack.Enabled = false;
 		}
 
-		buNext.Enabled = true;
+		buNext.Enabled = tcSetup.SelectedTab != tpInstalling;
 
 		if (tcSetup.SelectedTab == tpLicense) {
 			buNext.Enabled = cbLicenseIAgree.Checked;
