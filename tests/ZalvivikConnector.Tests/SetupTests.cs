@@ -230,15 +230,19 @@ namespace ZalvivikConnector.Tests
         }
 
         [Fact]
-        public void LoadWithoutAConfigFileKeepsTheSettings()
+        public void LoadWithoutAConfigFileKeepsTheSettingsAndSaveKeepsThePasswordPlain()
         {
             surroundings.NewRun();
             ZalvivikConfig.clientGUID = Surroundings.HarbourviewGUID;
-            ZalvivikConfig.connectionString = "Data Source=srv;Initial Catalog=pms;";
+            ZalvivikConfig.connectionString = "Data Source=srv;Initial Catalog=pms;Password=pw;";
             ZalvivikConfig.Load();
             Assert.Equal(Surroundings.HarbourviewGUID, ZalvivikConfig.clientGUID);
-            Assert.Equal("Data Source=srv;Initial Catalog=pms;", ZalvivikConfig.connectionString);
+            Assert.Equal("Data Source=srv;Initial Catalog=pms;Password=pw;", ZalvivikConfig.connectionString);
             Assert.Equal(surroundings.BaseAddress, ZalvivikConfig.sjFileBaseAddress);
+
+            ZalvivikConfig.Save();
+            Assert.Equal("Data Source=srv;Initial Catalog=pms;Password=pw;", ZalvivikConfig.connectionString);
+            Assert.DoesNotContain("Password=pw", File.ReadAllText("zalvivik.config"));
         }
 
         [Fact]

@@ -76,18 +76,21 @@ namespace Renbedor
         }
 
         /// <summary>
-        /// Write zalvivik.config to the current directory, with the password encoded
+        /// Write zalvivik.config to the current directory, with the password encoded; connectionString keeps it plain
         /// </summary>
         public static void Save()
         {
+            string plainConnectionString = connectionString;
             EncodePassInConnectionString();
+            string savedConnectionString = connectionString;
+            connectionString = plainConnectionString;
             XmlWriterSettings settings = new XmlWriterSettings();
             settings.Indent = true;
             using (XmlWriter writer = XmlWriter.Create(CONFIG_FILE, settings))
             {
                 writer.WriteStartElement("zalvivik");
                 writer.WriteElementString("clientGUID", clientGUID ?? "");
-                writer.WriteElementString("connectionString", connectionString ?? "");
+                writer.WriteElementString("connectionString", savedConnectionString ?? "");
                 writer.WriteElementString("sjFileBaseAddress", sjFileBaseAddress ?? "");
                 writer.WriteEndElement();
             }
