@@ -127,6 +127,7 @@ namespace Renbedor
             if (putError != null)
             {
                 logStream.WriteLine("{0} {1} {2}", DateTime.Now.ToString("s"), 'e', putError);
+                logStream.Flush();
                 if (runningInteractive)
                 {
                     Console.WriteLine("{0} {1} {2}", DateTime.Now.ToString("s"), 'e', putError);
