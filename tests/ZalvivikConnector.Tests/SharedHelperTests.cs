@@ -52,6 +52,10 @@ namespace ZalvivikConnector.Tests
             var nobody = HttpHelper.Curl(new HttpHelper.CurlOpts { BaseAddress = "http://127.0.0.1:" + Surroundings.FreePort() + "/", Url = "x" });
             Assert.True(nobody.Error);
             Assert.Equal(900, nobody.StatusCode);
+
+            var noBody = HttpHelper.Curl(new HttpHelper.CurlOpts { BaseAddress = surroundings.BaseAddress, Url = "b81e0d/validate", BodyFilePath = Path.Combine(Surroundings.NewFolder(), "body.json") });
+            Assert.True(noBody.Error);
+            Assert.Equal(901, noBody.StatusCode);
         }
 
         [Fact]

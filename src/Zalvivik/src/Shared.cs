@@ -546,6 +546,7 @@ namespace Renbedor
                     response.Error = true;
                     response.StatusCode = 901;
                     response.ResponseText = FullExMessage(ex);
+                    return response;
                 }
 
 
