@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Text;
 using System.Threading;
@@ -118,6 +119,13 @@ namespace ZalvivikConnector.Tests
             {
                 Assert.Contains("out\n", captured);
                 Assert.Contains("err\n", captured);
+            }
+
+            for (int round = 0; round < 5; round++) // stdout and stderr lines arrive on two threads at once
+            {
+                output.Clear();
+                ExecHelper.ExecCmd(new ExecHelper.ExecOpts { FileName = "sh", Arguments = "-c \"seq 20000 & seq 20000 >&2; wait\"", TimeoutMins = 1, OutputStringBuilder = output });
+                Assert.Equal(40000, output.ToString().Split('\n').Count(line => line.Length > 0));
             }
         }
 

@@ -5,6 +5,7 @@ using System.Xml;
 using System.IO;
 using System.Reflection;
 using System.Web.Script.Serialization;
+using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using System.Net.Http;
 using System.Net.Http.Headers;
@@ -58,6 +59,7 @@ namespace Renbedor
         }
 
 
+        [MethodImpl(MethodImplOptions.Synchronized)]
         public static void ExecWriteOutput(ExecOpts opts, string stdoutLine)
         {
             if (stdoutLine == null)
