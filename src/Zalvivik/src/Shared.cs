@@ -423,30 +423,33 @@ namespace Renbedor
 
             // REUQEST HttpClient. Use one HttpClientMap otherwise too heavy
             // HttpClient to be created once and never change
-            if (httpClientMap.ContainsKey(opts.BaseAddress))
+            lock (httpClientMap)
             {
-                httpClient = httpClientMap[opts.BaseAddress];
-            }
-            else
-            {
-                if (HttpWebProxy != null)
+                if (httpClientMap.ContainsKey(opts.BaseAddress))
                 {
-                    var proxy = new System.Net.WebProxy(HttpWebProxy);
-                    proxy.UseDefaultCredentials = true;
-                    var httpClientHandler = new HttpClientHandler();
-                    httpClientHandler.Proxy = proxy;
-                    httpClientHandler.UseProxy = true;
-                    httpClient = new HttpClient(httpClientHandler);
+                    httpClient = httpClientMap[opts.BaseAddress];
                 }
                 else
                 {
-                    httpClient = new HttpClient();
+                    if (HttpWebProxy != null)
+                    {
+                        var proxy = new System.Net.WebProxy(HttpWebProxy);
+                        proxy.UseDefaultCredentials = true;
+                        var httpClientHandler = new HttpClientHandler();
+                        httpClientHandler.Proxy = proxy;
+                        httpClientHandler.UseProxy = true;
+                        httpClient = new HttpClient(httpClientHandler);
+                    }
+                    else
+                    {
+                        httpClient = new HttpClient();
+                    }
+                    httpClient.BaseAddress = new Uri(opts.BaseAddress);
+                    httpClientMap[opts.BaseAddress] = httpClient;
+                    httpClient.DefaultRequestHeaders.Clear();
+                    httpClient.DefaultRequestHeaders.ExpectContinue = false;
+                    httpClient.DefaultRequestHeaders.ConnectionClose = false;
                 }
-                httpClient.BaseAddress = new Uri(opts.BaseAddress);
-                httpClientMap[opts.BaseAddress] = httpClient;
-                httpClient.DefaultRequestHeaders.Clear();
-                httpClient.DefaultRequestHeaders.ExpectContinue = false;
-                httpClient.DefaultRequestHeaders.ConnectionClose = false;
             }
             // Support only one thread per HttpClient here
             lock (httpClient)
