@@ -502,6 +502,16 @@ namespace Renbedor
                     method = HttpMethod.Head;
                 }
 
+                if (opts.Method.Equals("delete", StringComparison.OrdinalIgnoreCase))
+                {
+                    method = HttpMethod.Delete;
+                }
+
+                if (opts.Method.Equals("patch", StringComparison.OrdinalIgnoreCase))
+                {
+                    method = new HttpMethod("PATCH");
+                }
+
                 // URL: base + path
                 HttpRequestMessage request = new HttpRequestMessage(method, opts.Url + query);
 
