@@ -54,9 +54,9 @@ namespace ZalvivikConnector.Tests
             Assert.True(nobody.Error);
             Assert.Equal(900, nobody.StatusCode);
 
-            var noBody = HttpHelper.Curl(new HttpHelper.CurlOpts { BaseAddress = surroundings.BaseAddress, Url = "b81e0d/validate", BodyFilePath = Path.Combine(Surroundings.NewFolder(), "body.json") });
-            Assert.True(noBody.Error);
-            Assert.Equal(901, noBody.StatusCode);
+            var missingBody = HttpHelper.Curl(new HttpHelper.CurlOpts { BaseAddress = surroundings.BaseAddress, Url = "b81e0d/validate", BodyFilePath = Path.Combine(Surroundings.NewFolder(), "body.json") });
+            Assert.True(missingBody.Error);
+            Assert.Equal(901, missingBody.StatusCode);
         }
 
         [Fact]
