@@ -26,7 +26,7 @@ namespace Renbedor
         public const int ERROR_WAIT_TIMEOUT = 258;
         public const int ERROR_GEN_FAILURE = 31;
 
-        public static UTF8Encoding uft8Encoder = new UTF8Encoding(false);
+        public static UTF8Encoding utf8Encoder = new UTF8Encoding(false);
 
         public static String HttpWebProxy = null;
 
@@ -205,7 +205,7 @@ namespace Renbedor
     public class HttpHelper
     {
 
-        public static UTF8Encoding uft8Encoder = new UTF8Encoding(false);
+        public static UTF8Encoding utf8Encoder = new UTF8Encoding(false);
 
         public static JavaScriptSerializer JSSerializer = new JavaScriptSerializer();
 
@@ -421,7 +421,7 @@ namespace Renbedor
                 Thread.Sleep(throttedDelaySecs * 1000);
             }
 
-            // REUQEST HttpClient. Use one HttpClientMap otherwise too heavy
+            // REQUEST HttpClient. Use one HttpClientMap otherwise too heavy
             // HttpClient to be created once and never change
             lock (httpClientMap)
             {
@@ -538,12 +538,12 @@ namespace Renbedor
                     else if (opts.BodyJson != null)
                     {
                         String jsonBody = JSSerializer.Serialize(opts.BodyJson);
-                        byte[] response_bodyBytes = uft8Encoder.GetBytes(jsonBody);
+                        byte[] response_bodyBytes = utf8Encoder.GetBytes(jsonBody);
                         request.Content = new ByteArrayContent(response_bodyBytes);
                     }
                     else if (opts.BodyText != null)
                     {
-                        byte[] textBodyBytes = uft8Encoder.GetBytes(opts.BodyText);
+                        byte[] textBodyBytes = utf8Encoder.GetBytes(opts.BodyText);
                         request.Content = new ByteArrayContent(textBodyBytes);
                     }
                     else if (opts.BodyFilePath != null)
@@ -578,12 +578,12 @@ namespace Renbedor
                             if (opts.BodyText != null)
                             {
                                request.Content.Headers.ContentType = new MediaTypeHeaderValue("text/plain");
-                               request.Content.Headers.ContentType.CharSet = uft8Encoder.WebName;
+                               request.Content.Headers.ContentType.CharSet = utf8Encoder.WebName;
                             }
                             else if (opts.Json || opts.BodyJson != null)
                             {
                                request.Content.Headers.ContentType = new MediaTypeHeaderValue("application/json");
-                               request.Content.Headers.ContentType.CharSet = uft8Encoder.WebName;
+                               request.Content.Headers.ContentType.CharSet = utf8Encoder.WebName;
                             }
                             else if (opts.BodyFilePath != null || opts.BodyStream != null)
                             {
@@ -679,7 +679,7 @@ namespace Renbedor
                     else
                     {
                         byte[] response_bodyBytes = httpResponse.Content.ReadAsByteArrayAsync().Result;
-                        response.ResponseText = uft8Encoder.GetString(response_bodyBytes, 0, response_bodyBytes.Length);
+                        response.ResponseText = utf8Encoder.GetString(response_bodyBytes, 0, response_bodyBytes.Length);
 
                         if (httpResponse.Content.Headers.ContentType != null)
                         {
