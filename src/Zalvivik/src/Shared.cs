@@ -360,7 +360,7 @@ namespace Renbedor
 
             public int timeMS { get; set; }
 
-            public int throttedMS { get; set; }
+            public int throttledMS { get; set; }
         }
 
         /// <summary>
@@ -397,7 +397,7 @@ namespace Renbedor
         /// 801 exception in parsing a form response
         /// 802 exception in parsing a json response
         /// </summary>
-        public static CurlResponse Curl(CurlOpts opts, int throttedDelaySecs = 0)
+        public static CurlResponse Curl(CurlOpts opts, int throttledDelaySecs = 0)
         {
             CurlResponse response = new CurlResponse();
             HttpClient httpClient;
@@ -412,13 +412,13 @@ namespace Renbedor
             response.Error = true;
             response.ResponseText = "undefined";
             response.timeMS = 0;
-            response.throttedMS = 0;
+            response.throttledMS = 0;
 
             // THROTTLED DELAY
-            response.throttedMS = throttedDelaySecs * 1000;
-            if (throttedDelaySecs > 0)
+            response.throttledMS = throttledDelaySecs * 1000;
+            if (throttledDelaySecs > 0)
             {
-                Thread.Sleep(throttedDelaySecs * 1000);
+                Thread.Sleep(throttledDelaySecs * 1000);
             }
 
             // REQUEST HttpClient. Use one HttpClientMap otherwise too heavy
@@ -641,7 +641,7 @@ namespace Renbedor
                 response.StatusCode = (int)httpResponse.StatusCode;
 
                 // THROTTLED 429-TRY
-                if (response.StatusCode == 429 && throttedDelaySecs == 0)
+                if (response.StatusCode == 429 && throttledDelaySecs == 0)
                 {
                     RetryConditionHeaderValue retry_after = httpResponse.Headers.RetryAfter;
                     if (retry_after != null)
