@@ -122,12 +122,12 @@ namespace Renbedor
                     }
                     process.StartInfo.RedirectStandardOutput = true;
                     process.StartInfo.RedirectStandardError = true;
-                    DataReceivedEventHandler invocate = (sender, e) =>
+                    DataReceivedEventHandler outputHandler = (sender, e) =>
                             // Capture every line of output and write to XmlWriter
                             // or directly to console output
                             ExecWriteOutput(opts, e.Data);
-                    process.OutputDataReceived += invocate;
-                    process.ErrorDataReceived += invocate;
+                    process.OutputDataReceived += outputHandler;
+                    process.ErrorDataReceived += outputHandler;
                 }
 
                 try
@@ -538,8 +538,8 @@ namespace Renbedor
                     else if (opts.BodyJson != null)
                     {
                         String jsonBody = JSSerializer.Serialize(opts.BodyJson);
-                        byte[] response_bodyBytes = utf8Encoder.GetBytes(jsonBody);
-                        request.Content = new ByteArrayContent(response_bodyBytes);
+                        byte[] jsonBodyBytes = utf8Encoder.GetBytes(jsonBody);
+                        request.Content = new ByteArrayContent(jsonBodyBytes);
                     }
                     else if (opts.BodyText != null)
                     {
