@@ -105,7 +105,7 @@ namespace Renbedor
 
                 process.StartInfo = new ProcessStartInfo(opts.FileName, opts.Arguments);
                 process.StartInfo.WorkingDirectory = Directory.GetCurrentDirectory();
-                process.StartInfo.UseShellExecute = (opts.TimeoutMins == 0) ? true : false;
+                process.StartInfo.UseShellExecute = opts.TimeoutMins == 0;
                 
                 process.StartInfo.CreateNoWindow = true;
                 process.StartInfo.ErrorDialog = false;
@@ -615,8 +615,7 @@ namespace Renbedor
                 {
                     // SEND-REQUEST
                     tx = httpClient.SendAsync(request);
-                    System.Runtime.CompilerServices.TaskAwaiter<HttpResponseMessage> awaiter = tx.GetAwaiter();
-                    httpResponse = awaiter.GetResult();
+                    httpResponse = tx.GetAwaiter().GetResult();
                 }
                 catch (Exception ex)
                 {
