@@ -188,7 +188,7 @@ public partial class ConfigForm : Form
 
 	private void Install ()
 	{
-		string engagement = "";
+		string phase = "";
 
 		tcSetup.SelectedTab = tpInstalling;
 		enableDisableButtons();
@@ -238,8 +238,8 @@ public partial class ConfigForm : Form
 				GetUpdateZalvivikBaseAddress();
 
 				tbStdout.AppendText(Environment.NewLine);
-				engagement = "Download files from " + UpdateZalvivikBaseAddress;
-				tbStdout.AppendText(engagement);
+				phase = "Download files from " + UpdateZalvivikBaseAddress;
+				tbStdout.AppendText(phase);
 				tbStdout.AppendText(Environment.NewLine);
 				tbStdout.AppendText(Environment.NewLine);
 
@@ -249,8 +249,8 @@ public partial class ConfigForm : Form
 
 				if (cbReadOnlyLogin.Checked) {
 					tbStdout.AppendText(Environment.NewLine);
-					engagement = "Create Read-Only Login";
-					tbStdout.AppendText(engagement);
+					phase = "Create Read-Only Login";
+					tbStdout.AppendText(phase);
 					tbStdout.AppendText(Environment.NewLine);
 					tbStdout.AppendText(Environment.NewLine);
 					try {
@@ -261,24 +261,24 @@ public partial class ConfigForm : Form
 				}
 
 				tbStdout.AppendText(Environment.NewLine);
-				engagement = "Install service";
-				tbStdout.AppendText(engagement);
+				phase = "Install service";
+				tbStdout.AppendText(phase);
 				tbStdout.AppendText(Environment.NewLine);
 				tbStdout.AppendText(Environment.NewLine);
 
 				Exec(ZalvivikSC_EXE, "/INSTALL");
 
 				tbStdout.AppendText(Environment.NewLine);
-				engagement = "Check service";
-				tbStdout.AppendText(engagement);
+				phase = "Check service";
+				tbStdout.AppendText(phase);
 				tbStdout.AppendText(Environment.NewLine);
 				tbStdout.AppendText(Environment.NewLine);
 
 				Exec(ZalvivikSC_EXE, "/CHECK");
 
 				tbStdout.AppendText(Environment.NewLine);
-				engagement = "Check database connectivity";
-				tbStdout.AppendText(engagement);
+				phase = "Check database connectivity";
+				tbStdout.AppendText(phase);
 				tbStdout.AppendText(Environment.NewLine);
 				tbStdout.AppendText(Environment.NewLine);
 
@@ -286,16 +286,16 @@ public partial class ConfigForm : Form
 			}
 
 			if (rbOpRestart.Checked) {
-				engagement = "Restarting service";
-				tbStdout.AppendText(engagement);
+				phase = "Restarting service";
+				tbStdout.AppendText(phase);
 				tbStdout.AppendText(Environment.NewLine);
 				tbStdout.AppendText(Environment.NewLine);
 
 				Exec(ZalvivikSC_EXE, "/RESTART");
 
 				tbStdout.AppendText(Environment.NewLine);
-				engagement = "Check service";
-				tbStdout.AppendText(engagement);
+				phase = "Check service";
+				tbStdout.AppendText(phase);
 				tbStdout.AppendText(Environment.NewLine);
 				tbStdout.AppendText(Environment.NewLine);
 
@@ -303,8 +303,8 @@ public partial class ConfigForm : Form
 			}
 
 			if (rbOpUnInstall.Checked) {
-				engagement = "Un-Installing Service";
-				tbStdout.AppendText(engagement);
+				phase = "Un-Installing Service";
+				tbStdout.AppendText(phase);
 				tbStdout.AppendText(Environment.NewLine);
 
 				Exec(ZalvivikSC_EXE, "/UNINSTALL");
@@ -313,7 +313,7 @@ public partial class ConfigForm : Form
 			laCompleteTitle.Text = "Setup Complete";
 		} catch (Exception e1) {
 			ZalvivikLogger.WriteEntry('e', e1.Message);
-			CompleteFault(engagement, e1.Message);
+			CompleteFault(phase, e1.Message);
 		}
 
 		ZalvivikLogger.close();
