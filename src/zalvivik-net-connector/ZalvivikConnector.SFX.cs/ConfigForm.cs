@@ -530,32 +530,32 @@ public partial class ConfigForm : Form
 		if (rbOpInstall.Checked) {
 			if (rbMSSql.Checked || rbInterbase.Checked) {
 				// db server must be local
-				string db1 = tbServer.Text.Trim().ToUpper();
-				db1 = Regex.Replace(db1, @"^\(LOCAL\)", localMachineName, RegexOptions.IgnoreCase);
-				db1 = Regex.Replace(db1, "^localhost", localMachineName, RegexOptions.IgnoreCase);
-				db1 = Regex.Replace(db1, "^127.0.0.1", localMachineName);
-				db1 = Regex.Replace(db1, "^::1", localMachineName);
-				int indTB = db1.IndexOf('/');
-				if (indTB >= 0) {
-					db1 = db1.Substring(0, indTB);
+				string dbHost = tbServer.Text.Trim().ToUpper();
+				dbHost = Regex.Replace(dbHost, @"^\(LOCAL\)", localMachineName, RegexOptions.IgnoreCase);
+				dbHost = Regex.Replace(dbHost, "^localhost", localMachineName, RegexOptions.IgnoreCase);
+				dbHost = Regex.Replace(dbHost, "^127.0.0.1", localMachineName);
+				dbHost = Regex.Replace(dbHost, "^::1", localMachineName);
+				int hostEnd = dbHost.IndexOf('/');
+				if (hostEnd >= 0) {
+					dbHost = dbHost.Substring(0, hostEnd);
 				}
-				indTB = db1.IndexOf(',');
-				if (indTB >= 0) {
-					db1 = db1.Substring(0, indTB);
+				hostEnd = dbHost.IndexOf(',');
+				if (hostEnd >= 0) {
+					dbHost = dbHost.Substring(0, hostEnd);
 				}
-				indTB = db1.IndexOf('\\');
-				if (indTB >= 0) {
-					db1 = db1.Substring(0, indTB);
+				hostEnd = dbHost.IndexOf('\\');
+				if (hostEnd >= 0) {
+					dbHost = dbHost.Substring(0, hostEnd);
 				}
-				indTB = db1.IndexOf(':');
-				if (indTB >= 0) {
-					db1 = db1.Substring(0, indTB);
+				hostEnd = dbHost.IndexOf(':');
+				if (hostEnd >= 0) {
+					dbHost = dbHost.Substring(0, hostEnd);
 				}
-				if (! db1.Equals(localMachineName)) {
+				if (! dbHost.Equals(localMachineName)) {
 					if (! AlertIgnore(
 						"Only ONE instance of this application, should be installed."
 						+ "\n\nYou are installing on [" + localMachineName + "]"
-						+ "\n\nPlease INSTALL on your MAIN computer [" + db1 + "]"
+						+ "\n\nPlease INSTALL on your MAIN computer [" + dbHost + "]"
 						+ "\n\nNOTE: To continue anyway select ignore"
 					)) {
 						Close();
