@@ -14,7 +14,7 @@ namespace Renbedor
     /// </summary>
     public static class ZalvivikConfig
     {
-        public const string PROGRA_FOLDER_NAME = "Renbedor";
+        public const string PROGRAM_FOLDER_NAME = "Renbedor";
 
         private const string CONFIG_FILE = "zalvivik.config";
 

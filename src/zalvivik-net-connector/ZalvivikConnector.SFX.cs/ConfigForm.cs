@@ -478,7 +478,7 @@ public partial class ConfigForm : Form
             if (String.IsNullOrEmpty(programFilesFolder))
                 programFilesFolder = "C:\\Program Files";
 
-			tbFolder.Text = Path.Combine(programFilesFolder, ZalvivikConfig.PROGRA_FOLDER_NAME.ToUpper(), ZalvivikClient_FOLDER);
+			tbFolder.Text = Path.Combine(programFilesFolder, ZalvivikConfig.PROGRAM_FOLDER_NAME.ToUpper(), ZalvivikClient_FOLDER);
 			string oldFolder = Path.Combine(programFilesFolder, "ZalsaTia".ToUpper(), ZalvivikClient_FOLDER);
 			if (File.Exists(Path.Combine(oldFolder, "ZalvivikClient.exe"))) {
 				tbFolder.Text = oldFolder;
@@ -487,7 +487,7 @@ public partial class ConfigForm : Form
 			if (File.Exists(Path.Combine(oldFolder, "ZalvivikClient.exe"))) {
 				tbFolder.Text = oldFolder;
 			}
-			oldFolder = Path.Combine("C:\\" + ZalvivikConfig.PROGRA_FOLDER_NAME.ToUpper(), ZalvivikClient_FOLDER);
+			oldFolder = Path.Combine("C:\\" + ZalvivikConfig.PROGRAM_FOLDER_NAME.ToUpper(), ZalvivikClient_FOLDER);
 			if (File.Exists(Path.Combine(oldFolder, "ZalvivikClient.exe"))) {
 				tbFolder.Text = oldFolder;
 			}
@@ -686,7 +686,7 @@ public partial class ConfigForm : Form
 						+ "\r\n"
 						+ "\r\nAfter install you will need to update the SERVICE"
 						+ "\r\n"
-						+ "\r\n" + ZalvivikConfig.PROGRA_FOLDER_NAME + " sjFile/reCare/Zalvivik"
+						+ "\r\n" + ZalvivikConfig.PROGRAM_FOLDER_NAME + " sjFile/reCare/Zalvivik"
 						+ "\r\n"
 						+ "\r\nto Log-on with a windows account with access to this drive"
 					);
