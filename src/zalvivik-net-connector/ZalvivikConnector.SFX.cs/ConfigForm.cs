@@ -770,7 +770,6 @@ public partial class ConfigForm : Form
 		tbServer.Enabled = ! rbFoxPro.Checked && ! rbCustom.Checked && ! rbESE.Checked;
 		tbDatabase.Enabled = ! rbCustom.Checked;
 		tbUsername.Enabled = (tbServer.Enabled);
-		tbUsername.Enabled = (tbServer.Enabled);
 		tbPassword.Enabled = (tbServer.Enabled);
 		cbReadOnlyLogin.Enabled = (rbMSSql.Checked);
 		laServer.Enabled = tbServer.Enabled;
