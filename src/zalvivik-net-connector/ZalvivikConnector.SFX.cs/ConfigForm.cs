@@ -56,6 +56,7 @@ public partial class ConfigForm : Form
 		
 		// Next
 		buNext.Text = "&Next >";
+		buNext.Enabled = true;
 
 		if (tcSetup.SelectedTab == tpComplete) {
 			// On FINISH
@@ -67,8 +68,6 @@ public partial class ConfigForm : Form
 			buNext.Enabled = false;
 			buBack.Enabled = false;
 		}
-
-		buNext.Enabled = tcSetup.SelectedTab != tpInstalling;
 
 		if (tcSetup.SelectedTab == tpLicense) {
 			buNext.Enabled = cbLicenseIAgree.Checked;
