@@ -80,17 +80,13 @@ namespace Renbedor
         /// </summary>
         public static void Save()
         {
-            string plainConnectionString = connectionString;
-            EncodePassInConnectionString();
-            string savedConnectionString = connectionString;
-            connectionString = plainConnectionString;
             XmlWriterSettings settings = new XmlWriterSettings();
             settings.Indent = true;
             using (XmlWriter writer = XmlWriter.Create(CONFIG_FILE, settings))
             {
                 writer.WriteStartElement("zalvivik");
                 writer.WriteElementString("clientGUID", clientGUID ?? "");
-                writer.WriteElementString("connectionString", savedConnectionString ?? "");
+                writer.WriteElementString("connectionString", WithPasswordEncoded(connectionString) ?? "");
                 writer.WriteElementString("sjFileBaseAddress", sjFileBaseAddress ?? "");
                 writer.WriteEndElement();
             }
@@ -101,11 +97,16 @@ namespace Renbedor
         /// </summary>
         public static void EncodePassInConnectionString()
         {
-            if (connectionString == null)
+            connectionString = WithPasswordEncoded(connectionString);
+        }
+
+        private static string WithPasswordEncoded(string plainConnectionString)
+        {
+            if (plainConnectionString == null)
             {
-                return;
+                return null;
             }
-            connectionString = Regex.Replace(connectionString, "(Password=)(?!" + PASSWORD_MARKER + ")([^;]+)",
+            return Regex.Replace(plainConnectionString, "(Password=)(?!" + PASSWORD_MARKER + ")([^;]+)",
                 m => m.Groups[1].Value + PASSWORD_MARKER + Convert.ToBase64String(Encoding.UTF8.GetBytes(m.Groups[2].Value)),
                 RegexOptions.IgnoreCase);
         }
